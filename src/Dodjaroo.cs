@@ -1,0 +1,30 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Dodjaroo : MonoBehaviour
+{
+
+	[NonSerialized]
+	public static	float	bestDodjarooTime	;
+
+	[NonSerialized]
+	public static	float	bestDodjarooCheckpointOne	;
+
+	[NonSerialized]
+	public static	float	bestDodjarooCheckpointTwo	;
+
+	public	virtual	void	Awake	() {
+		bestDodjarooTime = PlayerPrefs.GetFloat("DodjarooTotal" + carselect.t, 600f);
+		bestDodjarooCheckpointOne = PlayerPrefs.GetFloat("DodjarooSector1" + carselect.t, 600f);
+		bestDodjarooCheckpointTwo = PlayerPrefs.GetFloat("DodjarooSector2" + carselect.t, 600f);
+	}
+
+	public	virtual	void	Update	() {
+	}
+
+	public	virtual	void	OnTriggerEnter	(Collider frontwheelreset	) {
+	}
+
+}

@@ -1,0 +1,16 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class LoadMAx : MonoBehaviour
+{
+
+	public virtual	void	OnCollisionEnter	(Collision col) {
+		if (col.gameObject.tag == "Car")
+		{
+			Application.LoadLevel("Max");
+		}
+	}
+
+}

@@ -1,0 +1,24 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Shadowswitch : MonoBehaviour
+{
+
+	public	Light	sun	;
+
+	public	LightShadows	shadows	;
+
+	public	virtual	void	Start	() {
+		if (PlayerPrefs.GetInt("Shadowstate") == 1)
+		{
+			((Light)this.sun).shadows = LightShadows.None;
+		}
+		else if (PlayerPrefs.GetInt("Shadowstate") == 0)
+		{
+			((Light)this.sun).shadows = LightShadows.Hard;
+		}
+	}
+
+}

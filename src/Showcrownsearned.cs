@@ -1,0 +1,16 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Showcrownsearned : MonoBehaviour
+{
+
+	public	int	crownsshow	;
+
+	public	virtual	void	OnGUI	() {
+		int crowns = PlayerPrefs.GetInt("crowns");
+		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = crowns.ToString();
+	}
+
+}

@@ -1,0 +1,16 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Showcrownsneeded : MonoBehaviour
+{
+
+	public	int	showcrownsneeded	;
+
+	public	virtual	void	OnGUI	() {
+		int crownsneeded = carselect.crownsneeded;
+		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = crownsneeded.ToString();
+	}
+
+}

@@ -1,0 +1,19 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Showendurolaps : MonoBehaviour
+{
+
+	public	int	totallapsshow	;
+
+	[NonSerialized]
+	public static	string	cartoshow;
+
+	public	virtual	void	OnGUI	() {
+		int totallaps = PlayerPrefs.GetInt("24mintotallaps" + cartoshow);
+		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = totallaps.ToString();
+	}
+
+}

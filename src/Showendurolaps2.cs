@@ -1,0 +1,19 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Showendurolaps2 : MonoBehaviour
+{
+
+	public	int	cleanlapsshow	;
+
+	[NonSerialized]
+	public static	string	cartoshow;
+
+	public	virtual	void	OnGUI	() {
+		int cleanlaps = PlayerPrefs.GetInt("24mincleanlaps" + cartoshow);
+		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = cleanlaps.ToString();
+	}
+
+}

@@ -1,0 +1,100 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class StartMenu : MonoBehaviour
+{
+
+	public GUITexture startbutton;
+
+	public GameObject loadingscreen;
+
+	public GUITexture exitbutton;
+
+	public	int	screenwidth;
+
+	public	int	screenheight;
+
+	[NonSerialized]
+	public	static int	definitionlevel;
+
+	[NonSerialized]
+	public static	Screen	currentResolution;
+
+	public	virtual	void	Start	() {
+		Application.targetFrameRate = 60;
+		AudioListener.volume = 0.5f;
+	}
+
+	public	virtual	void	Awake	() {
+		bool flag = true;
+		loadingscreen.SetActive(false);
+		screenwidth = Screen.width;
+		screenheight = Screen.height;
+		if (!PlayerPrefs.HasKey("defaultheight"))
+		{
+			PlayerPrefs.SetInt("defaultheight", (int)screenheight);
+		}
+		if (!PlayerPrefs.HasKey("defaultwidth"))
+		{
+			PlayerPrefs.SetInt("defaultwidth", (int)screenwidth);
+		}
+		if (PlayerPrefs.HasKey("qualitylevel") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		{
+			QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("qualitylevel"), true);
+		}
+		if (PlayerPrefs.HasKey("definitionlevel") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		{
+			Changeresolution();
+		}
+		if (!PlayerPrefs.HasKey("Shadowstate"))
+		{
+			PlayerPrefs.SetInt("Shadowstate", (int)1);
+		}
+		if (!PlayerPrefs.HasKey("carselectnumber"))
+		{
+			PlayerPrefs.SetInt("carselectnumber", (int)1);
+			PlayerPrefs.SetString("carselect", "cortina");
+		}
+		if (!PlayerPrefs.HasKey("crowns"))
+		{
+			PlayerPrefs.SetInt("crowns", (int)0);
+		}
+		if (!PlayerPrefs.HasKey("daylightsavings"))
+		{
+			PlayerPrefs.SetInt("daylightsavings", (int)0);
+		}
+	}
+
+	public	virtual	void	Update	() {
+		int num = Input.touchCount;
+		for (int i = 0; i < num; i++)
+		{
+			Touch touch = Input.GetTouch(i);
+			if (touch.phase == TouchPhase.Ended && ((GUIElement)this.startbutton).HitTest((Vector3)touch.position))
+			{
+				PlayerPrefs.Save();
+				loadingscreen.SetActive(true);
+				Application.LoadLevel("gamemode");
+				PlayerPrefs.Save();
+			}
+			if (touch.phase == TouchPhase.Began && ((GUIElement)this.exitbutton).HitTest((Vector3)touch.position))
+			{
+				Application.Quit();
+			}
+		}
+	}
+
+	public	virtual	void	Changeresolution	() {
+		if (PlayerPrefs.GetInt("definitionlevel") == 1)
+		{
+			Screen.SetResolution((int)((int)PlayerPrefs.GetInt("defaultwidth") / 2), (int)((int)PlayerPrefs.GetInt("defaultheight") / 2), (bool)RuntimeServices.UnboxBoolean((object)true));
+		}
+		else if (PlayerPrefs.GetInt("definitionlevel") == 0)
+		{
+			Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth"), PlayerPrefs.GetInt("defaultheight"), (bool)RuntimeServices.UnboxBoolean((object)true));
+		}
+	}
+
+}

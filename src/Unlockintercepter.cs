@@ -1,0 +1,14 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Unlockintercepter : MonoBehaviour
+{
+
+	public virtual	void	Start	() {
+		PlayerPrefs.SetInt("carsunlocked", 0);
+		PlayerPrefs.Save();
+	}
+
+}

@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class carloader : MonoBehaviour
+{
+
+	[NonSerialized]
+	public	static	string	cartoload	;
+
+	public	GameObject	spawnspot	;
+
+	public	virtual	void	Start	() {
+		carloader.cartoload = carselect.t;
+		float x = spawnspot.transform.position.x;
+		float y = spawnspot.transform.position.y;
+		float z = spawnspot.transform.position.z;
+		if (carloader.cartoload != null)
+		{
+			UnityEngine.Object.Instantiate(Resources.Load(carloader.cartoload), (Vector3)new Vector3(x, y, z), (Quaternion)transform.rotation);
+		}
+	}
+
+}

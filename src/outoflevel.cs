@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class outoflevel : MonoBehaviour
+{
+	/// <summary>
+	/// Entering this trigger only logs a message.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider hsv2)
+	{
+		Debug.Log("poo");
+	}
+}
