@@ -16,9 +16,9 @@ public class Dodjaroo : MonoBehaviour
 	public static	float	bestDodjarooCheckpointTwo	;
 
 	public	virtual	void	Awake	() {
-		bestDodjarooTime = PlayerPrefs.GetFloat("DodjarooTotal" + carselect.t, 600f);
-		bestDodjarooCheckpointOne = PlayerPrefs.GetFloat("DodjarooSector1" + carselect.t, 600f);
-		bestDodjarooCheckpointTwo = PlayerPrefs.GetFloat("DodjarooSector2" + carselect.t, 600f);
+		bestDodjarooTime = PlayerPrefs.GetFloat("DodjarooTotal" + carselect.SelectedCar, 600f);
+		bestDodjarooCheckpointOne = PlayerPrefs.GetFloat("DodjarooSector1" + carselect.SelectedCar, 600f);
+		bestDodjarooCheckpointTwo = PlayerPrefs.GetFloat("DodjarooSector2" + carselect.SelectedCar, 600f);
 	}
 
 	public	virtual	void	Update	() {

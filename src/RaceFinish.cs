@@ -20,7 +20,7 @@ public class RaceFinish : MonoBehaviour
 
 	public	virtual	void	Start	() {
 		scorerecorded = false;
-		previouscleanlaps = PlayerPrefs.GetInt("24mincleanlaps" + carselect.t);
+		previouscleanlaps = PlayerPrefs.GetInt("24mincleanlaps" + carselect.SelectedCar);
 		finish.active = false;
 		lastlap.active = false;
 	}
@@ -28,8 +28,8 @@ public class RaceFinish : MonoBehaviour
 	public	virtual	void	setscore	() {
 		if (previouscleanlaps < timer.totalcleanlaps)
 		{
-			PlayerPrefs.SetInt("24mintotallaps" + carselect.t, (int)timer.totallaps);
-			PlayerPrefs.SetInt("24mincleanlaps" + carselect.t, (int)timer.totalcleanlaps);
+			PlayerPrefs.SetInt("24mintotallaps" + carselect.SelectedCar, (int)timer.totallaps);
+			PlayerPrefs.SetInt("24mincleanlaps" + carselect.SelectedCar, (int)timer.totalcleanlaps);
 			PlayerPrefs.Save();
 		}
 	}

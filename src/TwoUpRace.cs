@@ -19,13 +19,13 @@ public class TwoUpRace : MonoBehaviour
 	public	virtual	void	Start	() {
 		fail.active = false;
 		finish.active = false;
-		if (!PlayerPrefs.HasKey("2up" + carselect.t))
+		if (!PlayerPrefs.HasKey("2up" + carselect.SelectedCar))
 		{
 			best2uptime = 600f;
 		}
 		else
 		{
-			best2uptime = PlayerPrefs.GetFloat("2up" + carselect.t);
+			best2uptime = PlayerPrefs.GetFloat("2up" + carselect.SelectedCar);
 		}
 	}
 
@@ -50,7 +50,7 @@ public class TwoUpRace : MonoBehaviour
 	public	virtual	void	record2upbestscore	() {
 		if (!(current2up >= best2uptime))
 		{
-			PlayerPrefs.SetFloat("2up" + carselect.t, (float)current2up);
+			PlayerPrefs.SetFloat("2up" + carselect.SelectedCar, (float)current2up);
 			PlayerPrefs.Save();
 		}
 	}

@@ -12,7 +12,7 @@ public class carloader : MonoBehaviour
 	public	GameObject	spawnspot	;
 
 	public	virtual	void	Start	() {
-		carloader.cartoload = carselect.t;
+		carloader.cartoload = carselect.SelectedCar;
 		float x = spawnspot.transform.position.x;
 		float y = spawnspot.transform.position.y;
 		float z = spawnspot.transform.position.z;

@@ -45,15 +45,15 @@ public class timer : MonoBehaviour
         lapTime = 0;
         startTimer = false;
         bestTime = PlayerPrefs.GetFloat(
-            Selectgamemode.gamemode + "Total" + carselect.t,
+            Selectgamemode.gamemode + "Total" + carselect.SelectedCar,
             600
         );
         bestCheckpointOne = PlayerPrefs.GetFloat(
-            Selectgamemode.gamemode + "Sector1" + carselect.t,
+            Selectgamemode.gamemode + "Sector1" + carselect.SelectedCar,
             600
         );
         bestCheckpointTwo = PlayerPrefs.GetFloat(
-            Selectgamemode.gamemode + "Sector2" + carselect.t,
+            Selectgamemode.gamemode + "Sector2" + carselect.SelectedCar,
             600
         );
         totallaps = 0;
@@ -139,15 +139,15 @@ public class timer : MonoBehaviour
             bestCheckpointTwo = checkpointTwo.checkpoint2time;
             checkpointThreeColour.texture = green3;
             PlayerPrefs.SetFloat(
-                Selectgamemode.gamemode + "Sector1" + carselect.t,
+                Selectgamemode.gamemode + "Sector1" + carselect.SelectedCar,
                 bestCheckpointOne
             );
             PlayerPrefs.SetFloat(
-                Selectgamemode.gamemode + "Sector2" + carselect.t,
+                Selectgamemode.gamemode + "Sector2" + carselect.SelectedCar,
                 bestCheckpointTwo
             );
             PlayerPrefs.SetFloat(
-                Selectgamemode.gamemode + "Total" + carselect.t,
+                Selectgamemode.gamemode + "Total" + carselect.SelectedCar,
                 bestTime
             );
         }
