@@ -56,7 +56,7 @@ public abstract class Fresh
 		return race;
 	}
 
-	protected static Options OptionsScreen()
+	protected static void OptionsScreen()
 	{
 		PlayerPrefs.SetInt("defaultwidth", 1000);
 		PlayerPrefs.SetInt("defaultheight", 600);
@@ -71,6 +71,5 @@ public abstract class Fresh
 			field.SetValue(options, field.Name.EndsWith("display") ? Add<GUITexture>(field.Name) : Button(field.Name));
 		}
 		Engine.Frame(Step);
-		return options;
 	}
 }
