@@ -19,6 +19,8 @@ public class tyresmoke : MonoBehaviour
 
     public int audioClipSpeed = 15;
 
+    float frontspin;
+
     public void Start()
     {
         Component[] tyresmoke =
@@ -46,15 +48,16 @@ public class tyresmoke : MonoBehaviour
             ).x;
 
         leftwheel.transform.localRotation =
-            Quaternion.Euler(Vector3.up * steerangle);
+            Quaternion.Euler(frontspin, steerangle, 0);
 
         rightwheel.transform.localRotation =
-            Quaternion.Euler(Vector3.up * steerangle);
+            Quaternion.Euler(frontspin, steerangle, 0);
 
         leftrear.transform.Rotate(forwardspeed, 0, 0);
         rightrear.transform.Rotate(forwardspeed, 0, 0);
         leftwheel.transform.Rotate(forwardspeed, 0, 0);
         rightwheel.transform.Rotate(forwardspeed, 0, 0);
+        frontspin = (frontspin + forwardspeed) % 360;
         if (sidespeed <= 5 && sidespeed >= - 5)
         {
             GetComponent<ParticleSystem>().enableEmission = false;

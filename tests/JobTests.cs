@@ -260,7 +260,7 @@ public class JobTests : Fresh
 		Assert.Equal(Quaternion.Euler(4f, 0f, 0f), wheels[2].rotation);
 		Engine.Frame(Step);
 		Assert.Equal(18f, tyresmoke.steerangle);
-		Assert.Equal(Quaternion.Euler(0f, 18f, 0f) * Quaternion.Euler(4f, 0f, 0f), wheels[0].localRotation);
+		Assert.Equal(Quaternion.Euler(4f, 18f, 0f) * Quaternion.Euler(4f, 0f, 0f), wheels[0].localRotation);
 		Assert.Equal(0.8f, burnout.pitch);
 		body.velocity = new Vector3(0f, 0f, 90f);
 		Engine.Frame(Step);
