@@ -14,12 +14,12 @@ public class DisplaySector2 : MonoBehaviour
 	public static	string	cartoshow	;
 
 	public	virtual	void	OnGUI	() {
-		float num = PlayerPrefs.GetFloat(Selectgamemode.gamemode + "Sector2" + cartoshow, 120f);
-		int num2 = (int)(num / 60f);
-		int num3 = (int)(num % 60f);
-		int num4 = (int)(num * 1000f % 1000f);
-		sector2Time = string.Format((string)"{0:0}:{1:00}:{2:000}", (object)num2, (object)num3, (object)num4);
-		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = (string)RuntimeServices.Coerce(sector2Time, typeof(string));
+		float time = PlayerPrefs.GetFloat(Selectgamemode.gamemode + "Sector2" + cartoshow, 120f);
+		int minutes = (int)(time / 60f);
+		int seconds = (int)(time % 60f);
+		int milliseconds = (int)(time * 1000f % 1000f);
+		sector2Time = string.Format("{0:0}:{1:00}:{2:000}", minutes, seconds, milliseconds);
+		GetComponent<GUIText>().text = sector2Time;
 	}
 
 }
