@@ -59,11 +59,10 @@ public class Options : MonoBehaviour
 	public	static	Screen	currentResolution;
 
 	public	virtual	void	Awake	() {
-		bool flag = true;
 		loadingscreen.SetActive(false);
 		Options.Shadowstate = PlayerPrefs.GetInt("Shadowstate");
 		daylightsavings = PlayerPrefs.GetInt("daylightsavings");
-		if (PlayerPrefs.HasKey("definitionlevel") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		if (PlayerPrefs.HasKey("definitionlevel"))
 		{
 			definitionlevel = PlayerPrefs.GetInt("definitionlevel");
 		}
@@ -71,7 +70,7 @@ public class Options : MonoBehaviour
 		{
 			definitionlevel = 0;
 		}
-		if (PlayerPrefs.HasKey("Shadowstate") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		if (PlayerPrefs.HasKey("Shadowstate"))
 		{
 			Options.Shadowstate = PlayerPrefs.GetInt("Shadowstate");
 		}
@@ -85,88 +84,88 @@ public class Options : MonoBehaviour
 		qualitylevel = QualitySettings.GetQualityLevel();
 		if (qualitylevel == 0)
 		{
-			((GUITexture)this.Qualitydisplay).texture = (Texture)(object)LQ;
+			Qualitydisplay.texture = LQ;
 		}
 		if (qualitylevel == 1)
 		{
-			((GUITexture)this.Qualitydisplay).texture = (Texture)(object)MQ;
+			Qualitydisplay.texture = MQ;
 		}
 		if (qualitylevel == 2)
 		{
-			((GUITexture)this.Qualitydisplay).texture = (Texture)(object)HQ;
+			Qualitydisplay.texture = HQ;
 		}
 		if (definitionlevel == 0)
 		{
-			((GUITexture)this.Resolutiondisplay).texture = (Texture)(object)HD;
+			Resolutiondisplay.texture = HD;
 		}
 		if (definitionlevel == 1)
 		{
-			((GUITexture)this.Resolutiondisplay).texture = (Texture)(object)SD;
+			Resolutiondisplay.texture = SD;
 		}
 		if (Options.Shadowstate == 0)
 		{
-			((GUITexture)this.Shadowdisplay).texture = (Texture)(object)on;
+			Shadowdisplay.texture = on;
 		}
 		if (Options.Shadowstate == 1)
 		{
-			((GUITexture)this.Shadowdisplay).texture = (Texture)(object)off;
+			Shadowdisplay.texture = off;
 		}
 		if (daylightsavings == 1)
 		{
-			((GUITexture)this.daylightsavingsdisplay).texture = (Texture)(object)on;
+			daylightsavingsdisplay.texture = on;
 		}
 		if (daylightsavings == 0)
 		{
-			((GUITexture)this.daylightsavingsdisplay).texture = (Texture)(object)off;
+			daylightsavingsdisplay.texture = off;
 		}
 		int num = Input.touchCount;
 		for (int i = 0; i < num; i++)
 		{
 			Touch touch = Input.GetTouch(i);
-			if (touch.phase == TouchPhase.Ended && ((GUIElement)this.exitbutton).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Ended && exitbutton.HitTest(touch.position))
 			{
 				loadingscreen.SetActive(true);
-				PlayerPrefs.SetInt("definitionlevel", (int)definitionlevel);
-				PlayerPrefs.SetInt("qualitylevel", (int)qualitylevel);
-				PlayerPrefs.SetInt("Shadowstate", (int)Options.Shadowstate);
-				PlayerPrefs.SetInt("daylightsavings", (int)daylightsavings);
+				PlayerPrefs.SetInt("definitionlevel", definitionlevel);
+				PlayerPrefs.SetInt("qualitylevel", qualitylevel);
+				PlayerPrefs.SetInt("Shadowstate", Options.Shadowstate);
+				PlayerPrefs.SetInt("daylightsavings", daylightsavings);
 				PlayerPrefs.Save();
 				Application.LoadLevel("gamemode");
 			}
-			if (touch.phase == TouchPhase.Began && ((GUIElement)this.Qualityselect).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Began && Qualityselect.HitTest(touch.position))
 			{
 				if (qualitylevel == 0)
 				{
 					QualitySettings.SetQualityLevel(1, true);
-					((GUITexture)this.Qualitydisplay).texture = (Texture)(object)MQ;
+					Qualitydisplay.texture = MQ;
 				}
 				else if (qualitylevel == 1)
 				{
 					QualitySettings.SetQualityLevel(2, true);
-					((GUITexture)this.Qualitydisplay).texture = (Texture)(object)HQ;
+					Qualitydisplay.texture = HQ;
 				}
 				else if (qualitylevel == 2)
 				{
 					QualitySettings.SetQualityLevel(0, true);
-					((GUITexture)this.Qualitydisplay).texture = (Texture)(object)LQ;
+					Qualitydisplay.texture = LQ;
 				}
 			}
-			if (touch.phase == TouchPhase.Began && ((GUIElement)this.Definitionselect).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Began && Definitionselect.HitTest(touch.position))
 			{
 				if (definitionlevel == 0)
 				{
 					definitionlevel = 1;
-					((GUITexture)this.Resolutiondisplay).texture = (Texture)(object)SD;
-					Screen.SetResolution((int)((int)PlayerPrefs.GetInt("defaultwidth") / 2), (int)((int)PlayerPrefs.GetInt("defaultheight") / 2), (bool)RuntimeServices.UnboxBoolean((object)true));
+					Resolutiondisplay.texture = SD;
+					Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth") / 2, PlayerPrefs.GetInt("defaultheight") / 2, true);
 				}
 				else if (definitionlevel == 1)
 				{
 					definitionlevel = 0;
-					((GUITexture)this.Resolutiondisplay).texture = (Texture)(object)HD;
-					Screen.SetResolution((int)PlayerPrefs.GetInt("defaultwidth"), (int)PlayerPrefs.GetInt("defaultheight"), (bool)RuntimeServices.UnboxBoolean((object)true));
+					Resolutiondisplay.texture = HD;
+					Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth"), PlayerPrefs.GetInt("defaultheight"), true);
 				}
 			}
-			if (touch.phase == TouchPhase.Began && ((GUIElement)this.Shadowselect).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Began && Shadowselect.HitTest(touch.position))
 			{
 				if (Options.Shadowstate == 0)
 				{
@@ -177,7 +176,7 @@ public class Options : MonoBehaviour
 					Options.Shadowstate = 0;
 				}
 			}
-			if (touch.phase == TouchPhase.Began && ((GUIElement)this.daylightsavingsselect).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Began && daylightsavingsselect.HitTest(touch.position))
 			{
 				if (daylightsavings == 0)
 				{

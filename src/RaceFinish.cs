@@ -28,8 +28,8 @@ public class RaceFinish : MonoBehaviour
 	public	virtual	void	setscore	() {
 		if (previouscleanlaps < timer.totalcleanlaps)
 		{
-			PlayerPrefs.SetInt("24mintotallaps" + carselect.SelectedCar, (int)timer.totallaps);
-			PlayerPrefs.SetInt("24mincleanlaps" + carselect.SelectedCar, (int)timer.totalcleanlaps);
+			PlayerPrefs.SetInt("24mintotallaps" + carselect.SelectedCar, timer.totallaps);
+			PlayerPrefs.SetInt("24mincleanlaps" + carselect.SelectedCar, timer.totalcleanlaps);
 			PlayerPrefs.Save();
 		}
 	}
@@ -56,13 +56,13 @@ public class RaceFinish : MonoBehaviour
 	}
 
 	public	virtual	IEnumerator	endgame	() {
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
 		SceneManager.LoadScene("carselect", 0);
 	}
 
 	public	virtual	IEnumerator	gotoearnings	() {
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
 		SceneManager.LoadScene("earnings", 0);
 	}

@@ -13,11 +13,11 @@ public class Shadowswitch : MonoBehaviour
 	public	virtual	void	Start	() {
 		if (PlayerPrefs.GetInt("Shadowstate") == 1)
 		{
-			((Light)this.sun).shadows = LightShadows.None;
+			sun.shadows = LightShadows.None;
 		}
 		else if (PlayerPrefs.GetInt("Shadowstate") == 0)
 		{
-			((Light)this.sun).shadows = LightShadows.Hard;
+			sun.shadows = LightShadows.Hard;
 		}
 	}
 

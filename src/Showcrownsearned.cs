@@ -10,7 +10,7 @@ public class Showcrownsearned : MonoBehaviour
 
 	public	virtual	void	OnGUI	() {
 		int crowns = PlayerPrefs.GetInt("crowns");
-		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = crowns.ToString();
+		GetComponent<GUIText>().text = crowns.ToString();
 	}
 
 }

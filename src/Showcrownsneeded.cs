@@ -10,7 +10,7 @@ public class Showcrownsneeded : MonoBehaviour
 
 	public	virtual	void	OnGUI	() {
 		int crownsneeded = carselect.crownsneeded;
-		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = crownsneeded.ToString();
+		GetComponent<GUIText>().text = crownsneeded.ToString();
 	}
 
 }

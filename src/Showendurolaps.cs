@@ -13,7 +13,7 @@ public class Showendurolaps : MonoBehaviour
 
 	public	virtual	void	OnGUI	() {
 		int totallaps = PlayerPrefs.GetInt("24mintotallaps" + cartoshow);
-		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = totallaps.ToString();
+		GetComponent<GUIText>().text = totallaps.ToString();
 	}
 
 }

@@ -13,7 +13,7 @@ public class Showendurolaps2 : MonoBehaviour
 
 	public	virtual	void	OnGUI	() {
 		int cleanlaps = PlayerPrefs.GetInt("24mincleanlaps" + cartoshow);
-		((GUIText)((Component)this).GetComponent(typeof(GUIText))).text = cleanlaps.ToString();
+		GetComponent<GUIText>().text = cleanlaps.ToString();
 	}
 
 }

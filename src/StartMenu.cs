@@ -28,42 +28,41 @@ public class StartMenu : MonoBehaviour
 	}
 
 	public	virtual	void	Awake	() {
-		bool flag = true;
 		loadingscreen.SetActive(false);
 		screenwidth = Screen.width;
 		screenheight = Screen.height;
 		if (!PlayerPrefs.HasKey("defaultheight"))
 		{
-			PlayerPrefs.SetInt("defaultheight", (int)screenheight);
+			PlayerPrefs.SetInt("defaultheight", screenheight);
 		}
 		if (!PlayerPrefs.HasKey("defaultwidth"))
 		{
-			PlayerPrefs.SetInt("defaultwidth", (int)screenwidth);
+			PlayerPrefs.SetInt("defaultwidth", screenwidth);
 		}
-		if (PlayerPrefs.HasKey("qualitylevel") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		if (PlayerPrefs.HasKey("qualitylevel"))
 		{
 			QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("qualitylevel"), true);
 		}
-		if (PlayerPrefs.HasKey("definitionlevel") == (bool)RuntimeServices.UnboxBoolean((object)flag))
+		if (PlayerPrefs.HasKey("definitionlevel"))
 		{
 			Changeresolution();
 		}
 		if (!PlayerPrefs.HasKey("Shadowstate"))
 		{
-			PlayerPrefs.SetInt("Shadowstate", (int)1);
+			PlayerPrefs.SetInt("Shadowstate", 1);
 		}
 		if (!PlayerPrefs.HasKey("carselectnumber"))
 		{
-			PlayerPrefs.SetInt("carselectnumber", (int)1);
+			PlayerPrefs.SetInt("carselectnumber", 1);
 			PlayerPrefs.SetString("carselect", "cortina");
 		}
 		if (!PlayerPrefs.HasKey("crowns"))
 		{
-			PlayerPrefs.SetInt("crowns", (int)0);
+			PlayerPrefs.SetInt("crowns", 0);
 		}
 		if (!PlayerPrefs.HasKey("daylightsavings"))
 		{
-			PlayerPrefs.SetInt("daylightsavings", (int)0);
+			PlayerPrefs.SetInt("daylightsavings", 0);
 		}
 	}
 
@@ -72,14 +71,14 @@ public class StartMenu : MonoBehaviour
 		for (int i = 0; i < num; i++)
 		{
 			Touch touch = Input.GetTouch(i);
-			if (touch.phase == TouchPhase.Ended && ((GUIElement)this.startbutton).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Ended && startbutton.HitTest(touch.position))
 			{
 				PlayerPrefs.Save();
 				loadingscreen.SetActive(true);
 				Application.LoadLevel("gamemode");
 				PlayerPrefs.Save();
 			}
-			if (touch.phase == TouchPhase.Began && ((GUIElement)this.exitbutton).HitTest((Vector3)touch.position))
+			if (touch.phase == TouchPhase.Began && exitbutton.HitTest(touch.position))
 			{
 				Application.Quit();
 			}
@@ -89,11 +88,11 @@ public class StartMenu : MonoBehaviour
 	public	virtual	void	Changeresolution	() {
 		if (PlayerPrefs.GetInt("definitionlevel") == 1)
 		{
-			Screen.SetResolution((int)((int)PlayerPrefs.GetInt("defaultwidth") / 2), (int)((int)PlayerPrefs.GetInt("defaultheight") / 2), (bool)RuntimeServices.UnboxBoolean((object)true));
+			Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth") / 2, PlayerPrefs.GetInt("defaultheight") / 2, true);
 		}
 		else if (PlayerPrefs.GetInt("definitionlevel") == 0)
 		{
-			Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth"), PlayerPrefs.GetInt("defaultheight"), (bool)RuntimeServices.UnboxBoolean((object)true));
+			Screen.SetResolution(PlayerPrefs.GetInt("defaultwidth"), PlayerPrefs.GetInt("defaultheight"), true);
 		}
 	}
 

@@ -50,19 +50,19 @@ public class TwoUpRace : MonoBehaviour
 	public	virtual	void	record2upbestscore	() {
 		if (!(current2up >= best2uptime))
 		{
-			PlayerPrefs.SetFloat("2up" + carselect.SelectedCar, (float)current2up);
+			PlayerPrefs.SetFloat("2up" + carselect.SelectedCar, current2up);
 			PlayerPrefs.Save();
 		}
 	}
 
 	public	virtual	IEnumerator	endgame	() {
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
 		SceneManager.LoadScene("carselect", 0);
 	}
 
 	public	virtual	IEnumerator	gotoearnings	() {
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
 		SceneManager.LoadScene("earnings", 0);
 	}

@@ -18,7 +18,7 @@ public class carloader : MonoBehaviour
 		float z = spawnspot.transform.position.z;
 		if (carloader.cartoload != null)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load(carloader.cartoload), (Vector3)new Vector3(x, y, z), (Quaternion)transform.rotation);
+			UnityEngine.Object.Instantiate(Resources.Load(carloader.cartoload), new Vector3(x, y, z), transform.rotation);
 		}
 	}
 
