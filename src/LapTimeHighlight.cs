@@ -20,8 +20,7 @@ public class LapTimeHighlight : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter(Collision CarCollider)
 	{
-		bool flag = true;
-		if (timer.startTimer == flag)
+		if (timer.startTimer)
 		{
 			timer.cleanlap = false;
 			cleanlapcolour.GetComponent<GUIText>().material.color = Color.red;
@@ -30,8 +29,7 @@ public class LapTimeHighlight : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider frontwheelreset)
 	{
-		bool flag = true;
-		if (timer.startTimer == flag)
+		if (timer.startTimer)
 		{
 			timer.cleanlap = false;
 			cleanlapcolour.GetComponent<GUIText>().material.color = Color.red;

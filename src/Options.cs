@@ -118,8 +118,7 @@ public class Options : MonoBehaviour
 		{
 			daylightsavingsdisplay.texture = off;
 		}
-		int num = Input.touchCount;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Ended && exitbutton.HitTest(touch.position))

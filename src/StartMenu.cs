@@ -67,8 +67,7 @@ public class StartMenu : MonoBehaviour
 	}
 
 	public	virtual	void	Update	() {
-		int num = Input.touchCount;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Ended && startbutton.HitTest(touch.position))

@@ -85,9 +85,8 @@ public class carselect : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = Input.touchCount;
 		int i = 0;
-		while (i < num)
+		while (i < Input.touchCount)
 		{
 			Touch touch = Input.GetTouch(i);
 			// The index can go no lower than carsunlocked, which Start sets to 1 when no value is

@@ -43,10 +43,8 @@ public class changecamera : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		int num = Input.touchCount;
 		int i = 0;
-		while (i < num)
+		while (i < Input.touchCount)
 		{
 			Touch touch = Input.GetTouch(i);
 			// The "changed" flag alternates, so each tap swaps between the two camera positions.
@@ -65,11 +63,11 @@ public class changecamera : MonoBehaviour
 				camera1.SetActive(true);
 				camera2.SetActive(false);
 			}
-			if (touch.phase == TouchPhase.Began && accelbutton.HitTest(touch.position) && startcamera.activeSelf == flag)
+			if (touch.phase == TouchPhase.Began && accelbutton.HitTest(touch.position) && startcamera.activeSelf)
 			{
 				start = "yes";
 			}
-			if (touch.phase == TouchPhase.Began && accelbutton.HitTest(touch.position) && startcamera.activeSelf == flag)
+			if (touch.phase == TouchPhase.Began && accelbutton.HitTest(touch.position) && startcamera.activeSelf)
 			{
 				StartCoroutine(StartRace());
 			}

@@ -32,8 +32,7 @@ public class checkpointOne : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider frontwheelreset)
 	{
-		bool flag = true;
-		if (timer.startTimer == flag)
+		if (timer.startTimer)
 		{
 			checkpoint1 = true;
 			checkpoint1time = timer.lapTime;

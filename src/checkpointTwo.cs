@@ -32,8 +32,7 @@ public class checkpointTwo : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider frontwheelreset)
 	{
-		bool flag = true;
-		if (timer.startTimer == flag)
+		if (timer.startTimer)
 		{
 			checkpoint2 = true;
 			checkpoint2time = timer.lapTime;

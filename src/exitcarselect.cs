@@ -15,9 +15,8 @@ public class exitcarselect : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = Input.touchCount;
 		int i = 0;
-		while (i < num)
+		while (i < Input.touchCount)
 		{
 			Touch touch = Input.GetTouch(i);
 			// Fires on touch release. The selection is saved so carselect.Start restores it next

@@ -24,9 +24,8 @@ public class headlights : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = Input.touchCount;
 		int i = 0;
-		while (i < num)
+		while (i < Input.touchCount)
 		{
 			Touch touch = Input.GetTouch(i);
 			// Toggles only between exactly 0 and 2. With any other light intensity, a tap does

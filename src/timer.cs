@@ -63,8 +63,7 @@ public class timer : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (startTimer == x)
+        if (startTimer)
         {
             lapTime += Time.deltaTime;
             totaltime += Time.deltaTime;
@@ -74,18 +73,17 @@ public class timer : MonoBehaviour
     public void OnTriggerEnter(
         Collider frontwheelreset)
     {
-        bool x = true;
-        if (startTimer == false)
+        if (!startTimer)
         {
             startTimer = true;
             checkpointThreeColour.texture = green3;
             StartCoroutine(resetlights());
         }
         else if (
-            startTimer == x
-            && checkpointOne.checkpoint1 == x
-            && checkpointTwo.checkpoint2 == x
-            && cleanlap == x
+            startTimer
+            && checkpointOne.checkpoint1
+            && checkpointTwo.checkpoint2
+            && cleanlap
         )
         {
             besttime();
@@ -106,10 +104,10 @@ public class timer : MonoBehaviour
             totallaps++;
         }
         else if (
-            startTimer == x
-            && checkpointOne.checkpoint1 == x
-            && checkpointTwo.checkpoint2 == x
-            && cleanlap == false
+            startTimer
+            && checkpointOne.checkpoint1
+            && checkpointTwo.checkpoint2
+            && !cleanlap
         )
         {
             checkpointThreeColour.texture = red3;

@@ -8,8 +8,7 @@ public class wheelreset : MonoBehaviour
     public void OnTriggerEnter(
         Collider frontwheelreset)
     {
-        bool x = true;
-        if (timer.startTimer == x)
+        if (timer.startTimer)
         {
             timer.cleanlap = false;
 
