@@ -7,7 +7,7 @@ public class outoflevel : MonoBehaviour
 	/// <summary>
 	/// Entering this trigger only logs a message.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider hsv2)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		Debug.Log("poo");
 	}

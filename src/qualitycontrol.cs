@@ -10,8 +10,7 @@ public class qualitycontrol : MonoBehaviour
 		// At quality levels 0 and 1, the component named "TOD_Rays" is disabled.
 		if (qualityLevel <= 1)
 		{
-			var tOD_Rays = (GetComponent("TOD_Rays") as MonoBehaviour);
-			tOD_Rays.enabled = false;
+			(GetComponent("TOD_Rays") as MonoBehaviour).enabled = false;
 		}
 	}
 }

@@ -23,9 +23,9 @@ public class tyresmoke : MonoBehaviour
 
     public void Start()
     {
-        Component[] tyresmoke =
+        Component[] audioSources =
             GetComponents(typeof(AudioSource));
-        burnout = (AudioSource)tyresmoke[1];
+        burnout = (AudioSource)audioSources[1];
         burnout.enabled = false;
         leftwheel = GameObject.Find("FLWheel");
         rightwheel = GameObject.Find("FRWheel");
