@@ -57,13 +57,13 @@ public class RaceFinish : MonoBehaviour
 	public	virtual	IEnumerator	endgame	() {
 		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
-		SceneManager.LoadScene("carselect", 0);
+		SceneManager.LoadScene("carselect", LoadSceneMode.Single);
 	}
 
 	public	virtual	IEnumerator	gotoearnings	() {
 		yield return new WaitForSeconds(3f);
 		AudioListener.volume = 0f;
-		SceneManager.LoadScene("earnings", 0);
+		SceneManager.LoadScene("earnings", LoadSceneMode.Single);
 	}
 
 }

@@ -14,35 +14,35 @@ public class Selectgamemode : MonoBehaviour
 	public	virtual	void	LoadQualifier	() {
 		loading.SetActive(true);
 		gamemode = "Qualifier";
-		SceneManager.LoadScene("carselect", 0);
+		SceneManager.LoadScene("carselect", LoadSceneMode.Single);
 	}
 
 	public	virtual	void	LoadEnduro	() {
 		loading.SetActive(true);
 		gamemode = "Enduro";
-		SceneManager.LoadScene("carselect", 0);
+		SceneManager.LoadScene("carselect", LoadSceneMode.Single);
 	}
 
 	public	virtual	void	Load2up	() {
 		loading.SetActive(true);
 		gamemode = "2up";
-		SceneManager.LoadScene("carselect", 0);
+		SceneManager.LoadScene("carselect", LoadSceneMode.Single);
 	}
 
 	public	virtual	void	LoadDodjaroo	() {
 		loading.SetActive(true);
 		gamemode = "Dodjaroo";
-		SceneManager.LoadScene("carselect", 0);
+		SceneManager.LoadScene("carselect", LoadSceneMode.Single);
 	}
 
 	public	virtual	void	LoadOptions	() {
 		loading.SetActive(true);
-		SceneManager.LoadScene("options", 0);
+		SceneManager.LoadScene("options", LoadSceneMode.Single);
 	}
 
 	public	virtual	void	LoadExit	() {
 		loading.SetActive(true);
-		SceneManager.LoadScene("title", 0);
+		SceneManager.LoadScene("title", LoadSceneMode.Single);
 	}
 
 }
